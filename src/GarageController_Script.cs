@@ -47,6 +47,9 @@ public class GarageController_Script : MonoBehaviour
 		// Next and Previous stay ignored until GarageTarget1Controller_Script sets this flag from
 		// a collision.
 		isNotDisableFunction = false;
+		
+		// Static, so a hit on target 2 in an earlier visit would still hide a car here.
+		GarageTarget2Controller_Script1.setTriggerOFF = false;
 	}
 	
 	// Update is called once per frame

@@ -67,6 +67,12 @@ public class Timer_Script : MonoBehaviour
 	{
 		hashTemp.Clear();
 		timer = 0;
+		player_Timer = 0;
+		enemy1_Timer = 0;
+		enemy2_Timer = 0;
+		enemy3_Timer = 0;
+		enemy4_Timer = 0;
+		enemy5_Timer = 0;
 		// 4 shows "03", "02" and "01" for a second each, then "GO" once it drops below 1.
 		countDown = 4f;
 		Time.timeScale = 1;

@@ -57,6 +57,7 @@ public class carsController_Script : MonoBehaviour
 	private string positionText;
 	private string lapText;
 	private string wrongWayText;
+	private Vector3 lastCarPosition;
 	public GUIStyle randomTextStyle;
 	public GUIStyle speedTextStyle;
 	public PlayerCar_Script player;
@@ -113,6 +114,7 @@ public class carsController_Script : MonoBehaviour
 		GameObject.Find("Enemy_AICar05").GetComponent("AI_Script3").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
 		checkPointsArray = GameObject.FindGameObjectsWithTag("checkPoints");
 		checkPointsArray = SortingGO_Script.SortArray(checkPointsArray);
+		lastCarPosition = playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].transform.position;
 	}
 
 	/// <summary>
@@ -272,12 +274,12 @@ public class carsController_Script : MonoBehaviour
 	/// </summary>
 	public virtual void displayPositions()
 	{
-		player_Postion = StartUpSoundController_Script.p_checkPoint;
-		positionArray[0] = (object)StartUpSoundController_Script.e1_checkPoint;
-		positionArray[1] = (object)StartUpSoundController_Script.e2_checkPoint;
-		positionArray[2] = (object)StartUpSoundController_Script.e3_checkPoint;
-		positionArray[3] = (object)StartUpSoundController_Script.e4_checkPoint;
-		positionArray[4] = (object)StartUpSoundController_Script.e5_checkPoint;
+		player_Postion = player_checkPoint;
+		positionArray[0] = (object)enemy1_checkPoint;
+		positionArray[1] = (object)enemy2_checkPoint;
+		positionArray[2] = (object)enemy3_checkPoint;
+		positionArray[3] = (object)enemy4_checkPoint;
+		positionArray[4] = (object)enemy5_checkPoint;
 		positionArray.sort();
 		// UnboxInt32 requires every entry to be a boxed int.
 		int firstEnemy = RuntimeServices.UnboxInt32(positionArray[4]);
@@ -313,8 +315,24 @@ public class carsController_Script : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The car heads the wrong way while it moves away from the next checkpoint it must pass. The
+	/// text stays as it is while the car does not move.
+	/// </summary>
 	public virtual void wrongWayIndication()
 	{
+		Vector3 carPosition = playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].transform.position;
+		Vector3 toNextCheckPoint = checkPointsArray[player_checkPoint % checkPointsArray.Length].transform.position - carPosition;
+		float heading = Vector3.Dot(carPosition - lastCarPosition, toNextCheckPoint);
+		if (heading < 0)
+		{
+			wrongWayText = "WRONG WAY";
+		}
+		else if (heading > 0)
+		{
+			wrongWayText = string.Empty;
+		}
+		lastCarPosition = carPosition;
 	}
 
 	public virtual void OnGUI()
