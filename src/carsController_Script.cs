@@ -114,7 +114,8 @@ public class carsController_Script : MonoBehaviour
 		GameObject.Find("Enemy_AICar05").GetComponent("AI_Script3").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
 		checkPointsArray = GameObject.FindGameObjectsWithTag("checkPoints");
 		checkPointsArray = SortingGO_Script.SortArray(checkPointsArray);
-		lastCarPosition = playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].transform.position;
+		player = (PlayerCar_Script)playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].GetComponent("PlayerCar_Script");
+		lastCarPosition = player.transform.position;
 	}
 
 	/// <summary>
@@ -321,7 +322,7 @@ public class carsController_Script : MonoBehaviour
 	/// </summary>
 	public virtual void wrongWayIndication()
 	{
-		Vector3 carPosition = playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].transform.position;
+		Vector3 carPosition = player.transform.position;
 		Vector3 toNextCheckPoint = checkPointsArray[player_checkPoint % checkPointsArray.Length].transform.position - carPosition;
 		float heading = Vector3.Dot(carPosition - lastCarPosition, toNextCheckPoint);
 		if (heading < 0)
