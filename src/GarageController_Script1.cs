@@ -68,9 +68,10 @@ public class GarageController_Script1 : MonoBehaviour
 
 		GUI.DrawTexture(new Rect(0,0,1024,768), bgBanner); 
 		
-		// This is the glide toward the current car. OnGUI can run several times a frame, so the
-		// step of deltaTime*100 units may be applied more than once a frame. At 60 fps one step is
+		// This is the glide toward the current car. OnGUI runs once per GUI event, so the step of
+		// deltaTime*100 units is taken only on the repaint, once a frame. At 60 fps one step is
 		// at most about 1.67 units.
+		if(Event.current.type == EventType.Repaint)
 		cameraPosition.transform.position = Vector3.MoveTowards(cameraPosition.transform.position, cameraTargetPosition[carsButtonCounter-1].transform.position, Time.deltaTime * 100);
 		
 		if(GUI.Button(new Rect(760 , 585 , 236 , 108), string.Empty,raceButtonStyle))
@@ -101,7 +102,7 @@ public class GarageController_Script1 : MonoBehaviour
 				 
 				case 1:
 					// This step still heads for the old target. The glide to the new car comes
-					// from the MoveTowards call above on later OnGUI calls.
+					// from the MoveTowards call above on later frames.
 					cameraPosition.transform.position = Vector3.MoveTowards(cameraPosition.transform.position, cameraTargetPosition[carsButtonCounter-1].transform.position, Time.deltaTime * 100);
 					
 					carsButtonCounter ++;

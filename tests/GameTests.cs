@@ -254,6 +254,13 @@ public class GameTests
 		Engine.Click(500, 600);
 		Assert.Equal("mainMenuScene", Engine.scene);
 		Assert.False(PlayerCar_Script.disableControls);
+
+		// In the next race no enemy finishes, so none keeps a time from this one.
+		Race(level, 1);
+		Frames(200);
+		Engine.Meet("PlayerCar1", "FinishLine", true);
+		Engine.Meet("PlayerCar1", "FinishLine", true);
+		Assert.True(Drew("\"1. You  "));
 	}
 
 	[Fact]
