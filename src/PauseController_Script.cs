@@ -147,7 +147,7 @@ public class PauseController_Script : MonoBehaviour
 				paused = false;
 				//game sound
 			SoundController_Script.EVolume = StartUpSoundController_Script.buttonSound.volume;
-			SoundController_Script.LVolume = 0;;
+			SoundController_Script.LVolume = 0;
 				flag = 1;
 			}
 		} else if (!PlayerCar_Script.disableControls)

@@ -186,12 +186,12 @@ public class Timer_Script : MonoBehaviour
 	public static void setPositionsAccordingToTime()
 	{
 		
-		timePositionArray[0] = (object)player_Timer;
-		timePositionArray[1] = (object)enemy1_Timer;
-		timePositionArray[2] = (object)enemy2_Timer;
-		timePositionArray[3] = (object)enemy3_Timer;
-		timePositionArray[4] = (object)enemy4_Timer;
-		timePositionArray[5] = (object)enemy5_Timer;
+		timePositionArray[0] = player_Timer;
+		timePositionArray[1] = enemy1_Timer;
+		timePositionArray[2] = enemy2_Timer;
+		timePositionArray[3] = enemy3_Timer;
+		timePositionArray[4] = enemy4_Timer;
+		timePositionArray[5] = enemy5_Timer;
 
 		// Hashtable.Add throws on a duplicate key, so any old entry is removed first. Cars with
 		// equal times share one key, and the later name replaces the earlier one.

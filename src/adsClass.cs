@@ -9,10 +9,6 @@ using UnityScript.Lang;
 public class adsClass : MonoBehaviour
 {
 
-    public adsClass()
-    {
-    }
-
     public virtual void adsInitialization()
     {
 		string myID = "YOUR_AD_UNIT_ID";

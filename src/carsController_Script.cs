@@ -69,10 +69,6 @@ public class carsController_Script : MonoBehaviour
 		positionArray = new UnityScript.Lang.Array();
 	}
 
-	static carsController_Script()
-	{
-	}
-
 	/// <summary>
 	/// The static counters survive scene reloads, so every race starts them from zero here.
 	/// </summary>
@@ -104,17 +100,17 @@ public class carsController_Script : MonoBehaviour
 		enemy5_Postion = 0;
 		// SelectedPlayerCar is 1-based, so a stored 1 picks element 0. A missing key reads as 0
 		// and gives index -1, which throws.
-		playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].SetActive(true);
+		playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1].SetActive(true);
 		// The enemy objects must exist under these exact names with these components attached.
 		// Otherwise Find or GetComponent returns null and this line throws.
-		GameObject.Find("Enemy_AICar01").GetComponent("AI_Script1").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
-		GameObject.Find("Enemy_AICar02").GetComponent("AI_Script").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
-		GameObject.Find("Enemy_AICar03").GetComponent("AI_Script2").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
-		GameObject.Find("Enemy_AICar04").GetComponent("AI_Script3").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
-		GameObject.Find("Enemy_AICar05").GetComponent("AI_Script3").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1]);
+		GameObject.Find("Enemy_AICar01").GetComponent("AI_Script1").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1]);
+		GameObject.Find("Enemy_AICar02").GetComponent("AI_Script").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1]);
+		GameObject.Find("Enemy_AICar03").GetComponent("AI_Script2").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1]);
+		GameObject.Find("Enemy_AICar04").GetComponent("AI_Script3").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1]);
+		GameObject.Find("Enemy_AICar05").GetComponent("AI_Script3").SendMessage("getPlayerCar", playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1]);
 		checkPointsArray = GameObject.FindGameObjectsWithTag("checkPoints");
 		checkPointsArray = SortingGO_Script.SortArray(checkPointsArray);
-		player = (PlayerCar_Script)playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") + -1].GetComponent("PlayerCar_Script");
+		player = (PlayerCar_Script)playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") - 1].GetComponent("PlayerCar_Script");
 		lastCarPosition = player.transform.position;
 	}
 
@@ -266,7 +262,7 @@ public class carsController_Script : MonoBehaviour
 	public virtual void displayLaps()
 	{
 		// The total shown is always 2, whatever the lap offsets above allow for.
-		lapText = (player_lapCount.ToString() + "/") + "2";
+		lapText = player_lapCount.ToString() + "/" + "2";
 	}
 
 	/// <summary>
@@ -276,11 +272,11 @@ public class carsController_Script : MonoBehaviour
 	public virtual void displayPositions()
 	{
 		player_Postion = player_checkPoint;
-		positionArray[0] = (object)enemy1_checkPoint;
-		positionArray[1] = (object)enemy2_checkPoint;
-		positionArray[2] = (object)enemy3_checkPoint;
-		positionArray[3] = (object)enemy4_checkPoint;
-		positionArray[4] = (object)enemy5_checkPoint;
+		positionArray[0] = enemy1_checkPoint;
+		positionArray[1] = enemy2_checkPoint;
+		positionArray[2] = enemy3_checkPoint;
+		positionArray[3] = enemy4_checkPoint;
+		positionArray[4] = enemy5_checkPoint;
 		positionArray.sort();
 		// UnboxInt32 requires every entry to be a boxed int.
 		int firstEnemy = RuntimeServices.UnboxInt32(positionArray[4]);
