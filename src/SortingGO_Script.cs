@@ -10,21 +10,19 @@ public class SortingGO_Script : MonoBehaviour
 	/// </summary>
 	public static GameObject[] SortArray(GameObject[] arrToSort)
 	{
-		GameObject[] arr = arrToSort;
-		
-		for (var i = 0; i < arr.Length; i++) 
+		for (var i = 0; i < arrToSort.Length; i++) 
 		{
-			for (var j = i + 1; j < arr.Length; j++) 
+			for (var j = i + 1; j < arrToSort.Length; j++) 
 			{
-				if (int.Parse(arr[i].gameObject.name.ToString())>int.Parse(arr[j].gameObject.name.ToString())) 
+				if (int.Parse(arrToSort[i].gameObject.name.ToString())>int.Parse(arrToSort[j].gameObject.name.ToString())) 
 				{
-					var temp = arr[i];
-					arr[i] = arr[j];
-					arr[j] = temp;
+					var temp = arrToSort[i];
+					arrToSort[i] = arrToSort[j];
+					arrToSort[j] = temp;
 				}
 			}
 		}
-		return arr;
+		return arrToSort;
 	}
 
 	public virtual void  Main ()

@@ -131,129 +131,123 @@ public class carsController_Script : MonoBehaviour
 	/// </summary>
 	public virtual void manageCarLaps()
 	{
-		int playerLaps = player_lapCount;
-		if (playerLaps == 0)
+		if (player_lapCount == 0)
 		{
 			player_lapCountCheck = 0;
 		}
-		else if (playerLaps == 1)
+		else if (player_lapCount == 1)
 		{
 			player_lapCountCheck = 135;
 		}
-		else if (playerLaps == 2)
+		else if (player_lapCount == 2)
 		{
 			player_lapCountCheck = 270;
 		}
-		else if (playerLaps == 3)
+		else if (player_lapCount == 3)
 		{
 			player_lapCountCheck = 405;
 		}
-		else if (playerLaps == 4)
+		else if (player_lapCount == 4)
 		{
 			player_lapCountCheck = 540;
 		}
-		int enemy1Laps = enemy1_lapCount;
-		if (enemy1Laps == 0)
+		if (enemy1_lapCount == 0)
 		{
 			enemy1_lapCountCheck = 0;
 		}
-		else if (enemy1Laps == 1)
+		else if (enemy1_lapCount == 1)
 		{
 			enemy1_lapCountCheck = 135;
 		}
-		else if (enemy1Laps == 2)
+		else if (enemy1_lapCount == 2)
 		{
 			enemy1_lapCountCheck = 270;
 		}
-		else if (enemy1Laps == 3)
+		else if (enemy1_lapCount == 3)
 		{
 			enemy1_lapCountCheck = 405;
 		}
-		else if (enemy1Laps == 4)
+		else if (enemy1_lapCount == 4)
 		{
 			enemy1_lapCountCheck = 540;
 		}
-		int enemy2Laps = enemy2_lapCount;
-		if (enemy2Laps == 0)
+		if (enemy2_lapCount == 0)
 		{
 			enemy2_lapCountCheck = 0;
 		}
-		else if (enemy2Laps == 1)
+		else if (enemy2_lapCount == 1)
 		{
 			enemy2_lapCountCheck = 135;
 		}
-		else if (enemy2Laps == 2)
+		else if (enemy2_lapCount == 2)
 		{
 			enemy2_lapCountCheck = 270;
 		}
-		else if (enemy2Laps == 3)
+		else if (enemy2_lapCount == 3)
 		{
 			enemy2_lapCountCheck = 405;
 		}
-		else if (enemy2Laps == 4)
+		else if (enemy2_lapCount == 4)
 		{
 			enemy2_lapCountCheck = 540;
 		}
-		int enemy3Laps = enemy3_lapCount;
-		if (enemy3Laps == 0)
+		if (enemy3_lapCount == 0)
 		{
 			enemy3_lapCountCheck = 0;
 		}
-		else if (enemy3Laps == 1)
+		else if (enemy3_lapCount == 1)
 		{
 			enemy3_lapCountCheck = 135;
 		}
-		else if (enemy3Laps == 2)
+		else if (enemy3_lapCount == 2)
 		{
 			enemy3_lapCountCheck = 270;
 		}
-		else if (enemy3Laps == 3)
+		else if (enemy3_lapCount == 3)
 		{
 			enemy3_lapCountCheck = 405;
 		}
-		else if (enemy3Laps == 4)
+		else if (enemy3_lapCount == 4)
 		{
 			enemy3_lapCountCheck = 540;
 		}
-		int enemy4Laps = enemy4_lapCount;
-		if (enemy4Laps == 0)
+		if (enemy4_lapCount == 0)
 		{
 			enemy4_lapCountCheck = 0;
 		}
-		else if (enemy4Laps == 1)
+		else if (enemy4_lapCount == 1)
 		{
 			enemy4_lapCountCheck = 135;
 		}
-		else if (enemy4Laps == 2)
+		else if (enemy4_lapCount == 2)
 		{
 			enemy4_lapCountCheck = 270;
 		}
-		else if (enemy4Laps == 3)
+		else if (enemy4_lapCount == 3)
 		{
 			enemy4_lapCountCheck = 405;
 		}
-		else if (enemy4Laps == 4)
+		else if (enemy4_lapCount == 4)
 		{
 			enemy4_lapCountCheck = 540;
 		}
-		int enemy5Laps = enemy5_lapCount;
-		if (enemy5Laps == 0)
+		if (enemy5_lapCount == 0)
 		{
 			enemy5_lapCountCheck = 0;
 		}
-		else if (enemy5Laps == 1)
+		else if (enemy5_lapCount == 1)
 		{
 			enemy5_lapCountCheck = 135;
 		}
-		else if (enemy5Laps == 2)
+		else if (enemy5_lapCount == 2)
 		{
 			enemy5_lapCountCheck = 270;
 		}
-		else if (enemy5Laps == 3)
+		else if (enemy5_lapCount == 3)
 		{
 			enemy5_lapCountCheck = 405;
 		}
-		else if (enemy5Laps == 4)
+		else if (enemy5_lapCount == 4)
 		{
 			enemy5_lapCountCheck = 540;
 		}
