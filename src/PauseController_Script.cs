@@ -176,10 +176,5 @@ public class PauseController_Script : MonoBehaviour
 		showAds.SendMessage ("ShowInterstitial");
 
 	}
-
-	public virtual void  Main ()
-	{
-
-	}
 	
 }

@@ -25,9 +25,4 @@ public class SortingGO_Script : MonoBehaviour
 		return arrToSort;
 	}
 
-	public virtual void  Main ()
-	{
-
-	}
-
 }

@@ -226,8 +226,4 @@ public class Timer_Script : MonoBehaviour
 		
 		return timerText;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -21,8 +21,4 @@ public class adsClass : MonoBehaviour
     public virtual void Update()
     {
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -345,8 +345,4 @@ public class carsController_Script : MonoBehaviour
 		}
 		GUI.matrix = aMatrix;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

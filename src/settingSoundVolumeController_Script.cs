@@ -128,8 +128,4 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 		if (progressBarWidth_FX > 0)
 			progressBarWidth_FX -= 30;
 	}
-
-	public virtual void Main()
-	{
-	}
 }
