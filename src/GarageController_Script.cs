@@ -110,7 +110,7 @@ public class GarageController_Script : MonoBehaviour
 		
 		GUI.skin.button.fontSize =30;
 		
-		GUI.DrawTexture(new Rect(0,611,1024,118), bgBanner); 
+		GUI.DrawTexture(new Rect(0,611,originalWidth,118), bgBanner); 
 		
 		if(GUI.Button(new Rect(690 , 627 , 334 , 100), string.Empty,raceButtonStyle))
 		{

@@ -66,7 +66,7 @@ public class GarageController_Script1 : MonoBehaviour
 		
 		GUI.skin.button.fontSize = 30;
 
-		GUI.DrawTexture(new Rect(0,0,1024,768), bgBanner); 
+		GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight), bgBanner); 
 		
 		// This is the glide toward the current car. OnGUI runs once per GUI event, so the step of
 		// deltaTime*100 units is taken only on the repaint, once a frame. At 60 fps one step is

@@ -88,7 +88,7 @@ public class LevelController_Script : MonoBehaviour
 		
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box(new Rect(0 , 0 , 1024 , 768) , string.Empty , bgLayerStyle);
+		GUI.Box(new Rect(0 , 0 , originalWidth , originalHeight) , string.Empty , bgLayerStyle);
 		
 		// While a hint popup is open the level buttons are not drawn, so they cannot be pressed
 		// through it.
@@ -166,7 +166,7 @@ public class LevelController_Script : MonoBehaviour
 		// Popups are drawn last so they cover the grid and the lock overlays.
 		if(displayPopUp1)
 		{
-			GUI.DrawTexture(new Rect(0 , 180 , 1024, 384) , popUpBGTexture);
+			GUI.DrawTexture(new Rect(0 , 180 , originalWidth, 384) , popUpBGTexture);
 			
 			GUI.Label(new Rect(350, 340 , 300 , 500) , "To Unlock:\nCross Finish Line atleast 3rd in Level 1" ,labelStyle);
 			
@@ -178,7 +178,7 @@ public class LevelController_Script : MonoBehaviour
 		
 		if(displayPopUp2)
 		{
-			GUI.DrawTexture(new Rect(0 , 180 , 1024, 384) , popUpBGTexture);
+			GUI.DrawTexture(new Rect(0 , 180 , originalWidth, 384) , popUpBGTexture);
 			
 			GUI.Label(new Rect(350, 340 , 300 , 500) , "To Unlock:\nCross Finish Line atleast 2nd in Level 2" ,labelStyle);
 			
@@ -190,7 +190,7 @@ public class LevelController_Script : MonoBehaviour
 		
 		if(displayPopUp3)
 		{
-			GUI.DrawTexture(new Rect(0 , 180 , 1024, 384) , popUpBGTexture);
+			GUI.DrawTexture(new Rect(0 , 180 , originalWidth, 384) , popUpBGTexture);
 			
 			GUI.Label(new Rect(350, 340 , 300 , 500) , "To Unlock:\nCross Finish Line 1st in Level 3" ,labelStyle);
 			

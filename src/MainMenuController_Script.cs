@@ -63,7 +63,7 @@ public class MainMenuController_Script : MonoBehaviour
 		
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box(new Rect(0 , 0 , 1024 , 768) , string.Empty , bgLayerStyle);
+		GUI.Box(new Rect(0 , 0 , originalWidth , originalHeight) , string.Empty , bgLayerStyle);
 		GUI.Box(new Rect(360 , 60 , 569 , 132) , string.Empty , logoStyle);
 		
 		// Play goes straight to the garage without the button sound the other screens play.

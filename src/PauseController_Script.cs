@@ -83,7 +83,7 @@ public class PauseController_Script : MonoBehaviour
 			Time.timeScale = 0;
 
 			//Back ground box draw
-			GUI.Box (new Rect (0, 0, 1024, 768), string.Empty, bgLayerStyle);
+			GUI.Box (new Rect (0, 0, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 		
 			//Pause text draw
 			GUI.DrawTexture (new Rect (650, 90, 272, 30), pauseTexture);

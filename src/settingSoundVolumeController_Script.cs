@@ -56,7 +56,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 		GUI.skin = skin;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin.label.fontSize = 30;
-		GUI.Box(new Rect(0, 0, 1024, 768), string.Empty, bgLayerStyle);
+		GUI.Box(new Rect(0, 0, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 		if (GUI.Button(new Rect(28, 585, 236, 108), string.Empty, backButtonStyle))
 		{
 			startUpSoundController.SendMessage("playButtonSound");
