@@ -11,21 +11,21 @@ public class LoadingScript : MonoBehaviour
 	/// </summary>
 	IEnumerator Start()
 	{
-		int levelcount = PlayerPrefs.GetInt("LevelNumer");
+		int levelNumber = PlayerPrefs.GetInt("LevelNumer");
 		
-		if(levelcount == 1)
+		if(levelNumber == 1)
 		{
 		   loadLevel= "gamePlayScene 1";
 		}
-		else if(levelcount == 2)
+		else if(levelNumber == 2)
 		{
 		   loadLevel= "gamePlayScene 2";
 		}
-		else if(levelcount == 3)
+		else if(levelNumber == 3)
 		{
 		   loadLevel= "gamePlayScene 3";
 		}
-		else if(levelcount == 4)
+		else if(levelNumber == 4)
 		{
 		   loadLevel= "gamePlayScene 4";
 		}
